@@ -1,0 +1,16 @@
+using System;
+
+namespace Hangfire.PostgreSql.Entities
+{
+    /// <summary>
+    /// A hash field row, filled by RowFactory2.
+    /// </summary>
+    internal class SqlHash
+    {
+        public long Id { get; set; }
+        public string Key { get; set; }
+        public string Field { get; set; }
+        public string Value { get; set; }
+        public DateTime? ExpireAt { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace Hangfire.PostgreSql
+{
+    internal class PostgreSqlJobQueue
+    {
+        /// <summary>
+        /// A fetched queue row. RowFactory3 fills it and CommandFactory15 binds it back as the
+        /// parameter object.
+        /// </summary>
+        internal class FetchedJob
+        {
+            public long Id { get; set; }
+            public long JobId { get; set; }
+            public string Queue { get; set; }
+            public DateTime? FetchedAt { get; set; }
+            public int UpdateCount { get; set; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Hangfire.PostgreSql
+{
+    internal class PostgreSqlJobQueueMonitoringApi
+    {
+        /// <summary>
+        /// A queue's waiting and fetched row counts, made by RowFactory4.
+        /// </summary>
+        internal record EnqueuedAndFetchedCount(long EnqueuedCount, long FetchedCount);
+    }
+}
