@@ -42,6 +42,21 @@ namespace Backend.Tests
             return connection;
         }
 
+        /// <summary>
+        /// Runs a statement with positional parameters ($1, $2, ...) through plain Npgsql, for the
+        /// rows that no helper writes, and gives back the first column of the first row.
+        /// </summary>
+        public object Scalar(string sql, params object[] values)
+        {
+            using var connection = Open();
+            using var command = new NpgsqlCommand(sql, connection);
+            foreach (var value in values)
+            {
+                command.Parameters.Add(new NpgsqlParameter { Value = value ?? DBNull.Value });
+            }
+            return command.ExecuteScalar();
+        }
+
         public void Dispose()
         {
             using var connection = new NpgsqlConnection(baseConnectionString);
