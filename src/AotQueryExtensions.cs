@@ -26,9 +26,8 @@ namespace Dapper.AOT
         {
             // A null commandTimeout becomes 0 through GetValueOrDefault. The commandType argument
             // is not consulted; the command type passed on is default(CommandType).
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory0.Instance);
-            var typed = __typed.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory0.Instance);
+            return command.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         /// <summary>
@@ -312,10 +311,9 @@ namespace Dapper.AOT
         /// </summary>
         internal static int Execute1(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory1.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory1.Instance);
             // The -1 passed with the batch is forwarded unchanged to Dapper.AOT's batch Execute.
-            var typed = __typed.Execute((object[])param, -1);
-            return typed;
+            return command.Execute((object[])param, -1);
         }
 
         /// <summary>
@@ -392,11 +390,10 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::Hangfire.PostgreSql.Entities.SqlJob QuerySingleOrDefault2(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory2.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory2.Instance);
             // RowFactory0 is shared with Query30 and Query32, so every SqlJob query maps columns
             // the same way.
-            var typed = __typed.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
-            return typed;
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
         }
 
         /// <summary>
@@ -443,9 +440,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::Hangfire.PostgreSql.Entities.SqlState QuerySingleOrDefault3(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory3.Instance);
-            var typed = __typed.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlState>(param, RowFactory1.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory3.Instance);
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlState>(param, RowFactory1.Instance);
         }
 
         /// <summary>
@@ -594,9 +590,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static int Execute4(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory1.Instance);
-            var typed = __typed.Execute(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory1.Instance);
+            return command.Execute(param);
         }
 
         /// <summary>
@@ -605,9 +600,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static string? QuerySingleOrDefault5(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory4.Instance);
-            var typed = __typed.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory4.Instance);
+            return command.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
         }
 
         /// <summary>
@@ -668,9 +662,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<string> Query6(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
-            var typed = __typed.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            return command.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
         }
 
         /// <summary>
@@ -717,9 +710,8 @@ namespace Dapper.AOT
 
         internal static string? QuerySingleOrDefault7(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory6.Instance);
-            var typed = __typed.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory6.Instance);
+            return command.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
         }
 
         /// <summary>
@@ -791,9 +783,8 @@ namespace Dapper.AOT
 
         internal static IEnumerable<string> Query8(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory7.Instance);
-            var typed = __typed.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory7.Instance);
+            return command.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
         }
 
         /// <summary>
@@ -878,9 +869,8 @@ namespace Dapper.AOT
 
         internal static int Execute9(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory8.Instance);
-            var typed = __typed.Execute(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory8.Instance);
+            return command.Execute(param);
         }
 
         /// <summary>
@@ -956,9 +946,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlHash> Query10(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
-            var typed = __typed.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlHash>(param, RowFactory2.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlHash>(param, RowFactory2.Instance);
         }
 
         /// <summary>
@@ -1067,9 +1056,8 @@ namespace Dapper.AOT
 
         internal static int Execute11(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory9.Instance);
-            var typed = __typed.Execute(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory9.Instance);
+            return command.Execute(param);
         }
 
         /// <summary>
@@ -1128,9 +1116,8 @@ namespace Dapper.AOT
 
         internal static int Execute12(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory10.Instance);
-            var typed = __typed.Execute(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory10.Instance);
+            return command.Execute(param);
         }
 
         /// <summary>
@@ -1175,9 +1162,8 @@ namespace Dapper.AOT
         internal static int Execute13(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
             // DefaultCommandFactory is used here, so no typed parameter shape is applied to param.
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
-            var typed = __typed.Execute(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
+            return command.Execute(param);
         }
 
         /// <summary>
@@ -1186,9 +1172,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static long QuerySingleOrDefault14(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
-            var typed = __typed.QuerySingleOrDefault<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            return command.QuerySingleOrDefault<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         /// <summary>
@@ -1196,9 +1181,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static long? QuerySingleOrDefault15(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
-            var typed = __typed.QuerySingleOrDefault<long?>(param, RowFactory.Inbuilt.NullableValue<global::System.Int64>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            return command.QuerySingleOrDefault<long?>(param, RowFactory.Inbuilt.NullableValue<global::System.Int64>());
         }
 
         /// <summary>
@@ -1206,16 +1190,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::System.DateTime? QuerySingleOrDefault16(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
-            var typed = __typed.QuerySingleOrDefault<global::System.DateTime?>(param, RowFactory.Inbuilt.NullableValue<global::System.DateTime>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            return command.QuerySingleOrDefault<global::System.DateTime?>(param, RowFactory.Inbuilt.NullableValue<global::System.DateTime>());
         }
 
         internal static IEnumerable<string> Query17(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory11.Instance);
-            var typed = __typed.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory11.Instance);
+            return command.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
         }
 
         /// <summary>
@@ -1292,16 +1274,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static long QuerySingle18(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
-            var typed = __typed.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            return command.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         internal static string? QuerySingleOrDefault19(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory12.Instance);
-            var typed = __typed.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory12.Instance);
+            return command.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
         }
 
         /// <summary>
@@ -1358,9 +1338,8 @@ namespace Dapper.AOT
 
         internal static int Execute20(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory13.Instance);
-            var typed = __typed.Execute(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory13.Instance);
+            return command.Execute(param);
         }
 
         /// <summary>
@@ -1421,9 +1400,8 @@ namespace Dapper.AOT
         {
             // This passes CommandType.Text explicitly, while most helpers pass
             // default(CommandType), which is 0 rather than Text (1).
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, CommandType.Text, commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
-            var typed = __typed.Execute(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, CommandType.Text, commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
+            return command.Execute(param);
         }
 
         /// <summary>
@@ -1432,9 +1410,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob? QuerySingleOrDefault22(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory14.Instance);
-            var typed = __typed.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>(param, RowFactory3.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory14.Instance);
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>(param, RowFactory3.Instance);
         }
 
         /// <summary>
@@ -1591,9 +1568,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob? QuerySingleOrDefault23(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory15.Instance);
-            var typed = __typed.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>((global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob)param, RowFactory3.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory15.Instance);
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>((global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob)param, RowFactory3.Instance);
         }
 
         /// <summary>
@@ -1697,9 +1673,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::System.Threading.Tasks.Task<int> ExecuteAsync24(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, CommandType.Text, commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
-            var typed = __typed.ExecuteAsync(param);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, CommandType.Text, commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
+            return command.ExecuteAsync(param);
         }
 
         /// <summary>
@@ -1708,9 +1683,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<string> Query25(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
-            var typed = __typed.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
+            return command.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
         }
 
         /// <summary>
@@ -1718,9 +1692,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount> Query26(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory16.Instance);
-            var typed = __typed.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount>(param, RowFactory4.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory16.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount>(param, RowFactory4.Instance);
         }
 
         /// <summary>
@@ -1839,9 +1812,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<long> Query27(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory17.Instance);
-            var typed = __typed.QueryBuffered<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory17.Instance);
+            return command.QueryBuffered<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         /// <summary>
@@ -1917,9 +1889,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.Server> Query28(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
-            var typed = __typed.QueryBuffered<global::Hangfire.PostgreSql.Entities.Server>(param, RowFactory5.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.Server>(param, RowFactory5.Instance);
         }
 
         /// <summary>
@@ -2005,9 +1976,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount> Query29(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory18.Instance);
-            var typed = __typed.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount>(param, RowFactory6.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory18.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount>(param, RowFactory6.Instance);
         }
 
         /// <summary>
@@ -2122,9 +2092,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlJob> Query30(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory19.Instance);
-            var typed = __typed.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory19.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
         }
 
         /// <summary>
@@ -2170,9 +2139,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static long QuerySingle31(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory20.Instance);
-            var typed = __typed.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory20.Instance);
+            return command.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         /// <summary>
@@ -2220,9 +2188,8 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlJob> Query32(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var __typed = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory21.Instance);
-            var typed = __typed.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
-            return typed;
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory21.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
         }
 
         /// <summary>
