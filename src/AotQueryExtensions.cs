@@ -34,10 +34,10 @@ namespace Dapper.AOT
         /// Maps result rows to SqlJob. The instance is a singleton because the factory keeps no
         /// state between rows.
         /// </summary>
-        private sealed class RowFactory0 : RowFactory<global::Hangfire.PostgreSql.Entities.SqlJob>
+        private sealed class SqlJobRowFactory : RowFactory<global::Hangfire.PostgreSql.Entities.SqlJob>
         {
-            public static readonly RowFactory0 Instance = new RowFactory0();
-            private RowFactory0() { }
+            public static readonly SqlJobRowFactory Instance = new SqlJobRowFactory();
+            private SqlJobRowFactory() { }
 
             public override object? Tokenize(DbDataReader reader, Span<int> tokens, int columnOffset)
             {
@@ -391,9 +391,9 @@ namespace Dapper.AOT
         internal static global::Hangfire.PostgreSql.Entities.SqlJob QuerySingleOrDefault2(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory2.Instance);
-            // RowFactory0 is shared with Query30 and Query32, so every SqlJob query maps columns
+            // SqlJobRowFactory is shared with Query30 and Query32, so every SqlJob query maps columns
             // the same way.
-            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlJob>(param, SqlJobRowFactory.Instance);
         }
 
         /// <summary>
@@ -436,25 +436,25 @@ namespace Dapper.AOT
         }
 
         /// <summary>
-        /// This returns null for no matching row. SqlState columns are mapped by RowFactory1.
+        /// This returns null for no matching row. SqlState columns are mapped by SqlStateRowFactory.
         /// </summary>
         internal static global::Hangfire.PostgreSql.Entities.SqlState QuerySingleOrDefault3(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory3.Instance);
-            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlState>(param, RowFactory1.Instance);
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlState>(param, SqlStateRowFactory.Instance);
         }
 
         /// <summary>
         /// Maps result rows to SqlState. The instance is a shared singleton.
         /// </summary>
-        private sealed class RowFactory1 : RowFactory<global::Hangfire.PostgreSql.Entities.SqlState>
+        private sealed class SqlStateRowFactory : RowFactory<global::Hangfire.PostgreSql.Entities.SqlState>
         {
-            public static readonly RowFactory1 Instance = new RowFactory1();
-            private RowFactory1() { }
+            public static readonly SqlStateRowFactory Instance = new SqlStateRowFactory();
+            private SqlStateRowFactory() { }
 
             /// <summary>
-            /// This uses the same token scheme as RowFactory0, with 5 mapped properties. Tokens 0–4
-            /// are direct reads and 5–9 are converted reads.
+            /// This uses the same token scheme as SqlJobRowFactory, with 5 mapped properties.
+            /// Tokens 0–4 are direct reads and 5–9 are converted reads.
             /// </summary>
             public override object? Tokenize(DbDataReader reader, Span<int> tokens, int columnOffset)
             {
@@ -941,22 +941,22 @@ namespace Dapper.AOT
         }
 
         /// <summary>
-        /// Each row becomes an SqlHash through RowFactory2. Only Key is bound from the argument
+        /// Each row becomes an SqlHash through SqlHashRowFactory. Only Key is bound from the argument
         /// object, via CommandFactory5.
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlHash> Query10(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
-            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlHash>(param, RowFactory2.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlHash>(param, SqlHashRowFactory.Instance);
         }
 
         /// <summary>
         /// Maps hash rows to SqlHash.
         /// </summary>
-        private sealed class RowFactory2 : RowFactory<global::Hangfire.PostgreSql.Entities.SqlHash>
+        private sealed class SqlHashRowFactory : RowFactory<global::Hangfire.PostgreSql.Entities.SqlHash>
         {
-            public static readonly RowFactory2 Instance = new RowFactory2();
-            private RowFactory2() { }
+            public static readonly SqlHashRowFactory Instance = new SqlHashRowFactory();
+            private SqlHashRowFactory() { }
 
             /// <summary>
             /// The token scheme has 5 properties: tokens 0–4 are direct reads and 5–9 are converted
@@ -1406,12 +1406,12 @@ namespace Dapper.AOT
 
         /// <summary>
         /// This returns null when no queued row is returned. Otherwise the row is mapped to
-        /// FetchedJob by RowFactory3.
+        /// FetchedJob by FetchedJobRowFactory.
         /// </summary>
         internal static global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob? QuerySingleOrDefault22(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory14.Instance);
-            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>(param, RowFactory3.Instance);
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>(param, FetchedJobRowFactory.Instance);
         }
 
         /// <summary>
@@ -1460,10 +1460,10 @@ namespace Dapper.AOT
         /// <summary>
         /// Maps queue rows to FetchedJob. It is shared by QuerySingleOrDefault22 and 23.
         /// </summary>
-        private sealed class RowFactory3 : RowFactory<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>
+        private sealed class FetchedJobRowFactory : RowFactory<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>
         {
-            public static readonly RowFactory3 Instance = new RowFactory3();
-            private RowFactory3() { }
+            public static readonly FetchedJobRowFactory Instance = new FetchedJobRowFactory();
+            private FetchedJobRowFactory() { }
 
             public override object? Tokenize(DbDataReader reader, Span<int> tokens, int columnOffset)
             {
@@ -1569,7 +1569,7 @@ namespace Dapper.AOT
         internal static global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob? QuerySingleOrDefault23(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory15.Instance);
-            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>((global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob)param, RowFactory3.Instance);
+            return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>((global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob)param, FetchedJobRowFactory.Instance);
         }
 
         /// <summary>
@@ -1688,12 +1688,13 @@ namespace Dapper.AOT
         }
 
         /// <summary>
-        /// Rows become EnqueuedAndFetchedCount values through RowFactory4. Only Queue is bound.
+        /// Rows become EnqueuedAndFetchedCount values through EnqueuedAndFetchedCountRowFactory.
+        /// Only Queue is bound.
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount> Query26(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory16.Instance);
-            return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount>(param, RowFactory4.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount>(param, EnqueuedAndFetchedCountRowFactory.Instance);
         }
 
         /// <summary>
@@ -1738,10 +1739,10 @@ namespace Dapper.AOT
         /// <summary>
         /// Maps count rows to the EnqueuedAndFetchedCount value through its constructor.
         /// </summary>
-        private sealed class RowFactory4 : RowFactory<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount>
+        private sealed class EnqueuedAndFetchedCountRowFactory : RowFactory<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount>
         {
-            public static readonly RowFactory4 Instance = new RowFactory4();
-            private RowFactory4() { }
+            public static readonly EnqueuedAndFetchedCountRowFactory Instance = new EnqueuedAndFetchedCountRowFactory();
+            private EnqueuedAndFetchedCountRowFactory() { }
 
             public override object? Tokenize(DbDataReader reader, Span<int> tokens, int columnOffset)
             {
@@ -1890,16 +1891,16 @@ namespace Dapper.AOT
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.Server> Query28(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), DefaultCommandFactory);
-            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.Server>(param, RowFactory5.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.Server>(param, ServerRowFactory.Instance);
         }
 
         /// <summary>
         /// Maps server rows to Server.
         /// </summary>
-        private sealed class RowFactory5 : RowFactory<global::Hangfire.PostgreSql.Entities.Server>
+        private sealed class ServerRowFactory : RowFactory<global::Hangfire.PostgreSql.Entities.Server>
         {
-            public static readonly RowFactory5 Instance = new RowFactory5();
-            private RowFactory5() { }
+            public static readonly ServerRowFactory Instance = new ServerRowFactory();
+            private ServerRowFactory() { }
 
             public override object? Tokenize(DbDataReader reader, Span<int> tokens, int columnOffset)
             {
@@ -1977,7 +1978,7 @@ namespace Dapper.AOT
         internal static IEnumerable<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount> Query29(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory18.Instance);
-            return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount>(param, RowFactory6.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount>(param, KeyCountRowFactory.Instance);
         }
 
         /// <summary>
@@ -2022,10 +2023,10 @@ namespace Dapper.AOT
         /// <summary>
         /// Maps key and count rows to KeyCount through its constructor.
         /// </summary>
-        private sealed class RowFactory6 : RowFactory<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount>
+        private sealed class KeyCountRowFactory : RowFactory<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount>
         {
-            public static readonly RowFactory6 Instance = new RowFactory6();
-            private RowFactory6() { }
+            public static readonly KeyCountRowFactory Instance = new KeyCountRowFactory();
+            private KeyCountRowFactory() { }
 
             public override object? Tokenize(DbDataReader reader, Span<int> tokens, int columnOffset)
             {
@@ -2087,13 +2088,13 @@ namespace Dapper.AOT
         }
 
         /// <summary>
-        /// Jobs for the given ids are mapped with the shared RowFactory0. Rows come back in
+        /// Jobs for the given ids are mapped with the shared SqlJobRowFactory. Rows come back in
         /// whatever order the SQL returns them.
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlJob> Query30(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory19.Instance);
-            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, SqlJobRowFactory.Instance);
         }
 
         /// <summary>
@@ -2184,12 +2185,12 @@ namespace Dapper.AOT
 
         /// <summary>
         /// Jobs in one state are read page by page using Limit and Offset, then mapped with
-        /// RowFactory0.
+        /// SqlJobRowFactory.
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlJob> Query32(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
             var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory21.Instance);
-            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, RowFactory0.Instance);
+            return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, SqlJobRowFactory.Instance);
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Hangfire.PostgreSql
     internal class PostgreSqlJobQueue
     {
         /// <summary>
-        /// A fetched queue row. RowFactory3 fills it and CommandFactory15 binds it back as the
+        /// A fetched queue row. FetchedJobRowFactory fills it and CommandFactory15 binds it back as the
         /// parameter object.
         /// </summary>
         internal class FetchedJob

@@ -3,7 +3,7 @@ namespace Hangfire.PostgreSql
     internal class PostgreSqlMonitoringApi
     {
         /// <summary>
-        /// A counter key with its total, made by RowFactory6.
+        /// A counter key with its total, made by KeyCountRowFactory.
         /// </summary>
         internal record KeyCount(string Key, long Count);
     }

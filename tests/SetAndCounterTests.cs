@@ -113,7 +113,7 @@ namespace Backend.Tests
             database.Scalar("insert into counter (key, value) values ($1, $2), ($1, $3), ($4, $5), ($6, $7)", "stats:deleted", 1L, 2L, "stats:failed", 10L, "stats:other", 100L);
             using var connection = database.Open();
 
-            // sum(bigint) is numeric, so the count takes RowFactory6's converted path.
+            // sum(bigint) is numeric, so the count takes KeyCountRowFactory's converted path.
             var counts = connection.Query29("select key, sum(value) as count from counter where key = any(@Keys) group by key order by key", new { Keys = new List<string> { "stats:deleted", "stats:failed", "stats:none" } }, null, true, null, null);
 
             Assert.Equal(new[] { ("stats:deleted", 3L), ("stats:failed", 10L) }, counts.Select(count => (count.Key, count.Count)));

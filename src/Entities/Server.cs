@@ -3,7 +3,7 @@ using System;
 namespace Hangfire.PostgreSql.Entities
 {
     /// <summary>
-    /// A server row, filled by RowFactory5.
+    /// A server row, filled by ServerRowFactory.
     /// </summary>
     internal class Server
     {

@@ -3,7 +3,7 @@ using System;
 namespace Hangfire.PostgreSql.Entities
 {
     /// <summary>
-    /// A hash field row, filled by RowFactory2.
+    /// A hash field row, filled by SqlHashRowFactory.
     /// </summary>
     internal class SqlHash
     {

@@ -3,7 +3,7 @@ using System;
 namespace Hangfire.PostgreSql.Entities
 {
     /// <summary>
-    /// A job row with its current state, filled by RowFactory0.
+    /// A job row with its current state, filled by SqlJobRowFactory.
     /// </summary>
     internal class SqlJob
     {

@@ -3,7 +3,7 @@ using System;
 namespace Hangfire.PostgreSql.Entities
 {
     /// <summary>
-    /// A state row, filled by RowFactory1.
+    /// A state row, filled by SqlStateRowFactory.
     /// </summary>
     internal class SqlState
     {
