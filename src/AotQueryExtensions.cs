@@ -26,7 +26,7 @@ namespace Dapper.AOT
         {
             // A null commandTimeout becomes 0 through GetValueOrDefault. The commandType argument
             // is not consulted; the command type passed on is default(CommandType).
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory0.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), NewJobCommandFactory.Instance);
             return command.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
@@ -211,7 +211,7 @@ namespace Dapper.AOT
         /// Binds InvocationData, Arguments, CreatedAt and ExpireAt from an anonymous object for the
         /// job insert read by QuerySingle0.
         /// </summary>
-        private sealed class CommandFactory0 : CommandFactory<object?>
+        private sealed class NewJobCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -301,17 +301,17 @@ namespace Dapper.AOT
             /// </summary>
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory0 Instance = new CommandFactory0();
+            internal static readonly NewJobCommandFactory Instance = new NewJobCommandFactory();
         }
 
         /// <summary>
         /// param must be an object[], or the cast throws. Each element has to match
-        /// CommandFactory1's shape (JobId, Name, Value), and the command is executed once per
-        /// element. The return value is the combined affected-row count.
+        /// JobParameterCommandFactory's shape (JobId, Name, Value), and the command is executed
+        /// once per element. The return value is the combined affected-row count.
         /// </summary>
         internal static int Execute1(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory1.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), JobParameterCommandFactory.Instance);
             // The -1 passed with the batch is forwarded unchanged to Dapper.AOT's batch Execute.
             return command.Execute((object[])param, -1);
         }
@@ -320,7 +320,7 @@ namespace Dapper.AOT
         /// Binds JobId, Name and Value. Execute1 uses it for each array element and Execute4 for a
         /// single object.
         /// </summary>
-        private sealed class CommandFactory1 : CommandFactory<object?>
+        private sealed class JobParameterCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -381,7 +381,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory1 Instance = new CommandFactory1();
+            internal static readonly JobParameterCommandFactory Instance = new JobParameterCommandFactory();
         }
 
         /// <summary>
@@ -390,7 +390,7 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::Hangfire.PostgreSql.Entities.SqlJob QuerySingleOrDefault2(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory2.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), IdCommandFactory.Instance);
             // SqlJobRowFactory is shared with Query30 and Query32, so every SqlJob query maps columns
             // the same way.
             return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlJob>(param, SqlJobRowFactory.Instance);
@@ -399,7 +399,7 @@ namespace Dapper.AOT
         /// <summary>
         /// Binds a long Id for the single-job lookup.
         /// </summary>
-        private sealed class CommandFactory2 : CommandFactory<object?>
+        private sealed class IdCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -432,7 +432,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory2 Instance = new CommandFactory2();
+            internal static readonly IdCommandFactory Instance = new IdCommandFactory();
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::Hangfire.PostgreSql.Entities.SqlState QuerySingleOrDefault3(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory3.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), JobIdCommandFactory.Instance);
             return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.Entities.SqlState>(param, SqlStateRowFactory.Instance);
         }
 
@@ -548,7 +548,7 @@ namespace Dapper.AOT
             }
         }
 
-        private sealed class CommandFactory3 : CommandFactory<object?>
+        private sealed class JobIdCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -581,16 +581,16 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory3 Instance = new CommandFactory3();
+            internal static readonly JobIdCommandFactory Instance = new JobIdCommandFactory();
         }
 
         /// <summary>
-        /// This reuses CommandFactory1 but passes a single argument object instead of an array. The
-        /// object still needs the JobId, Name and Value shape.
+        /// This reuses JobParameterCommandFactory but passes a single argument object instead of
+        /// an array. The object still needs the JobId, Name and Value shape.
         /// </summary>
         internal static int Execute4(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory1.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), JobParameterCommandFactory.Instance);
             return command.Execute(param);
         }
 
@@ -600,14 +600,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static string? QuerySingleOrDefault5(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory4.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), IdNameCommandFactory.Instance);
             return command.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
         }
 
         /// <summary>
         /// Binds a long Id and a string Name together.
         /// </summary>
-        private sealed class CommandFactory4 : CommandFactory<object?>
+        private sealed class IdNameCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -653,7 +653,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory4 Instance = new CommandFactory4();
+            internal static readonly IdNameCommandFactory Instance = new IdNameCommandFactory();
         }
 
         /// <summary>
@@ -662,18 +662,18 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<string> Query6(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyCommandFactory.Instance);
             return command.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
         }
 
         /// <summary>
         /// Binds only a string Key.
         /// </summary>
-        private sealed class CommandFactory5 : CommandFactory<object?>
+        private sealed class KeyCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
-                // Key is the only bound value. CommandFactory5 is also used by Query10,
+                // Key is the only bound value. KeyCommandFactory is also used by Query10,
                 // QuerySingleOrDefault14, 15 and 16 and QuerySingle18, so changing its shape
                 // affects all of them.
                 var typed = Cast(args, static () => new { Key = default(string) });
@@ -705,19 +705,19 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory5 Instance = new CommandFactory5();
+            internal static readonly KeyCommandFactory Instance = new KeyCommandFactory();
         }
 
         internal static string? QuerySingleOrDefault7(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory6.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyScoreRangeCommandFactory.Instance);
             return command.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
         }
 
         /// <summary>
         /// Binds Key plus a FromScore/ToScore range.
         /// </summary>
-        private sealed class CommandFactory6 : CommandFactory<object?>
+        private sealed class KeyScoreRangeCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -778,19 +778,19 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory6 Instance = new CommandFactory6();
+            internal static readonly KeyScoreRangeCommandFactory Instance = new KeyScoreRangeCommandFactory();
         }
 
         internal static IEnumerable<string> Query8(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory7.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyScoreRangeLimitCommandFactory.Instance);
             return command.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
         }
 
         /// <summary>
         /// Binds Key, a score range and a Limit.
         /// </summary>
-        private sealed class CommandFactory7 : CommandFactory<object?>
+        private sealed class KeyScoreRangeLimitCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -864,19 +864,19 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory7 Instance = new CommandFactory7();
+            internal static readonly KeyScoreRangeLimitCommandFactory Instance = new KeyScoreRangeLimitCommandFactory();
         }
 
         internal static int Execute9(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory8.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyFieldValueCommandFactory.Instance);
             return command.Execute(param);
         }
 
         /// <summary>
         /// Binds Key, Field and Value strings.
         /// </summary>
-        private sealed class CommandFactory8 : CommandFactory<object?>
+        private sealed class KeyFieldValueCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -937,16 +937,16 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory8 Instance = new CommandFactory8();
+            internal static readonly KeyFieldValueCommandFactory Instance = new KeyFieldValueCommandFactory();
         }
 
         /// <summary>
         /// Each row becomes an SqlHash through SqlHashRowFactory. Only Key is bound from the argument
-        /// object, via CommandFactory5.
+        /// object, via KeyCommandFactory.
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlHash> Query10(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyCommandFactory.Instance);
             return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlHash>(param, SqlHashRowFactory.Instance);
         }
 
@@ -1056,19 +1056,19 @@ namespace Dapper.AOT
 
         internal static int Execute11(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory9.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), ServerCommandFactory.Instance);
             return command.Execute(param);
         }
 
         /// <summary>
         /// Binds a string Id with string Data.
         /// </summary>
-        private sealed class CommandFactory9 : CommandFactory<object?>
+        private sealed class ServerCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
-                // Id is a string in this shape, unlike the long Id of CommandFactory2 and 4. The
-                // two cannot be exchanged.
+                // Id is a string in this shape, unlike the long Id of IdCommandFactory and
+                // IdNameCommandFactory. The two cannot be exchanged.
                 var typed = Cast(args, static () => new { Id = default(string), Data = default(string) });
                 var ps = cmd.Parameters;
                 var sql = cmd.CommandText;
@@ -1111,19 +1111,19 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory9 Instance = new CommandFactory9();
+            internal static readonly ServerCommandFactory Instance = new ServerCommandFactory();
         }
 
         internal static int Execute12(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory10.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), ServerIdCommandFactory.Instance);
             return command.Execute(param);
         }
 
         /// <summary>
         /// Binds only a string Id.
         /// </summary>
-        private sealed class CommandFactory10 : CommandFactory<object?>
+        private sealed class ServerIdCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -1156,7 +1156,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory10 Instance = new CommandFactory10();
+            internal static readonly ServerIdCommandFactory Instance = new ServerIdCommandFactory();
         }
 
         internal static int Execute13(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
@@ -1172,7 +1172,7 @@ namespace Dapper.AOT
         /// </summary>
         internal static long QuerySingleOrDefault14(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyCommandFactory.Instance);
             return command.QuerySingleOrDefault<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
@@ -1181,7 +1181,7 @@ namespace Dapper.AOT
         /// </summary>
         internal static long? QuerySingleOrDefault15(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyCommandFactory.Instance);
             return command.QuerySingleOrDefault<long?>(param, RowFactory.Inbuilt.NullableValue<global::System.Int64>());
         }
 
@@ -1190,26 +1190,26 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::System.DateTime? QuerySingleOrDefault16(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyCommandFactory.Instance);
             return command.QuerySingleOrDefault<global::System.DateTime?>(param, RowFactory.Inbuilt.NullableValue<global::System.DateTime>());
         }
 
         internal static IEnumerable<string> Query17(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory11.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyPageCommandFactory.Instance);
             return command.QueryBuffered<string>(param, RowFactory.Inbuilt.Value<string>());
         }
 
         /// <summary>
         /// Binds Key with Limit and Offset for paging.
         /// </summary>
-        private sealed class CommandFactory11 : CommandFactory<object?>
+        private sealed class KeyPageCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
-                // The property order is Key, Limit, Offset. CommandFactory17 uses Queue, Offset,
-                // Limit, and since anonymous type identity depends on order, the two shapes are
-                // not interchangeable.
+                // The property order is Key, Limit, Offset. QueuePageCommandFactory uses Queue,
+                // Offset, Limit, and since anonymous type identity depends on order, the two shapes
+                // are not interchangeable.
                 var typed = Cast(args, static () => new { Key = default(string), Limit = default(int), Offset = default(int) });
                 var ps = cmd.Parameters;
                 var sql = cmd.CommandText;
@@ -1265,7 +1265,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory11 Instance = new CommandFactory11();
+            internal static readonly KeyPageCommandFactory Instance = new KeyPageCommandFactory();
         }
 
         /// <summary>
@@ -1274,20 +1274,20 @@ namespace Dapper.AOT
         /// </summary>
         internal static long QuerySingle18(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory5.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyCommandFactory.Instance);
             return command.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         internal static string? QuerySingleOrDefault19(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory12.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeyFieldCommandFactory.Instance);
             return command.QuerySingleOrDefault<string?>(param, RowFactory.Inbuilt.Value<string?>());
         }
 
         /// <summary>
         /// Binds Key and Field strings.
         /// </summary>
-        private sealed class CommandFactory12 : CommandFactory<object?>
+        private sealed class KeyFieldCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -1333,19 +1333,19 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory12 Instance = new CommandFactory12();
+            internal static readonly KeyFieldCommandFactory Instance = new KeyFieldCommandFactory();
         }
 
         internal static int Execute20(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory13.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), JobIdQueueCommandFactory.Instance);
             return command.Execute(param);
         }
 
         /// <summary>
         /// Binds JobId and Queue.
         /// </summary>
-        private sealed class CommandFactory13 : CommandFactory<object?>
+        private sealed class JobIdQueueCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -1393,7 +1393,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory13 Instance = new CommandFactory13();
+            internal static readonly JobIdQueueCommandFactory Instance = new JobIdQueueCommandFactory();
         }
 
         internal static int Execute21(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
@@ -1410,14 +1410,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob? QuerySingleOrDefault22(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory14.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), QueuesCommandFactory.Instance);
             return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>(param, FetchedJobRowFactory.Instance);
         }
 
         /// <summary>
         /// Binds the Queues list for the fetch query.
         /// </summary>
-        private sealed class CommandFactory14 : CommandFactory<object?>
+        private sealed class QueuesCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -1454,7 +1454,7 @@ namespace Dapper.AOT
                 }
             }
 
-            internal static readonly CommandFactory14 Instance = new CommandFactory14();
+            internal static readonly QueuesCommandFactory Instance = new QueuesCommandFactory();
         }
 
         /// <summary>
@@ -1516,8 +1516,8 @@ namespace Dapper.AOT
             public override global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob Read(DbDataReader reader, ReadOnlySpan<int> tokens, int columnOffset, object? state)
             {
                 // FetchedJob serves as both the row type and the parameter type. This reader fills
-                // it, and CommandFactory15 reads the same properties back when the record is
-                // passed as an argument.
+                // it, and FetchedJobCommandFactory reads the same properties back when the record
+                // is passed as an argument.
                 var obj = new global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob();
                 foreach (ref readonly var token in tokens)
                 {
@@ -1564,18 +1564,18 @@ namespace Dapper.AOT
 
         /// <summary>
         /// param must be a FetchedJob, or the cast throws. Its properties are bound directly by
-        /// CommandFactory15, with no anonymous-type Cast.
+        /// FetchedJobCommandFactory, with no anonymous-type Cast.
         /// </summary>
         internal static global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob? QuerySingleOrDefault23(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory15.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), FetchedJobCommandFactory.Instance);
             return command.QuerySingleOrDefault<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>((global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob)param, FetchedJobRowFactory.Instance);
         }
 
         /// <summary>
         /// Binds the properties of a FetchedJob instance directly, rather than an anonymous object.
         /// </summary>
-        private sealed class CommandFactory15 : CommandFactory<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>
+        private sealed class FetchedJobCommandFactory : CommandFactory<global::Hangfire.PostgreSql.PostgreSqlJobQueue.FetchedJob>
         {
             /// <summary>
             /// args is used directly without a null check, so a null FetchedJob fails on the first
@@ -1664,7 +1664,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory15 Instance = new CommandFactory15();
+            internal static readonly FetchedJobCommandFactory Instance = new FetchedJobCommandFactory();
         }
 
         /// <summary>
@@ -1693,14 +1693,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount> Query26(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory16.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), QueueCommandFactory.Instance);
             return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlJobQueueMonitoringApi.EnqueuedAndFetchedCount>(param, EnqueuedAndFetchedCountRowFactory.Instance);
         }
 
         /// <summary>
         /// Binds only Queue.
         /// </summary>
-        private sealed class CommandFactory16 : CommandFactory<object?>
+        private sealed class QueueCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -1733,7 +1733,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory16 Instance = new CommandFactory16();
+            internal static readonly QueueCommandFactory Instance = new QueueCommandFactory();
         }
 
         /// <summary>
@@ -1813,19 +1813,19 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<long> Query27(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory17.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), QueuePageCommandFactory.Instance);
             return command.QueryBuffered<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         /// <summary>
         /// Binds Queue with Offset and Limit.
         /// </summary>
-        private sealed class CommandFactory17 : CommandFactory<object?>
+        private sealed class QueuePageCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
                 // The order here is Queue, Offset, Limit, which differs from the Key, Limit,
-                // Offset order in CommandFactory11.
+                // Offset order in KeyPageCommandFactory.
                 var typed = Cast(args, static () => new { Queue = default(string), Offset = default(int), Limit = default(int) });
                 var ps = cmd.Parameters;
                 var sql = cmd.CommandText;
@@ -1881,7 +1881,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory17 Instance = new CommandFactory17();
+            internal static readonly QueuePageCommandFactory Instance = new QueuePageCommandFactory();
         }
 
         /// <summary>
@@ -1977,14 +1977,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount> Query29(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory18.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), KeysCommandFactory.Instance);
             return command.QueryBuffered<global::Hangfire.PostgreSql.PostgreSqlMonitoringApi.KeyCount>(param, KeyCountRowFactory.Instance);
         }
 
         /// <summary>
         /// Binds the Keys list.
         /// </summary>
-        private sealed class CommandFactory18 : CommandFactory<object?>
+        private sealed class KeysCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -2017,7 +2017,7 @@ namespace Dapper.AOT
                 }
             }
 
-            internal static readonly CommandFactory18 Instance = new CommandFactory18();
+            internal static readonly KeysCommandFactory Instance = new KeysCommandFactory();
         }
 
         /// <summary>
@@ -2093,14 +2093,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlJob> Query30(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory19.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), JobIdsCommandFactory.Instance);
             return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, SqlJobRowFactory.Instance);
         }
 
         /// <summary>
         /// Binds the JobIds list.
         /// </summary>
-        private sealed class CommandFactory19 : CommandFactory<object?>
+        private sealed class JobIdsCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -2132,7 +2132,7 @@ namespace Dapper.AOT
                 }
             }
 
-            internal static readonly CommandFactory19 Instance = new CommandFactory19();
+            internal static readonly JobIdsCommandFactory Instance = new JobIdsCommandFactory();
         }
 
         /// <summary>
@@ -2140,14 +2140,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static long QuerySingle31(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory20.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), StateNameCommandFactory.Instance);
             return command.QuerySingle<global::System.Int64>(param, RowFactory.Inbuilt.Value<global::System.Int64>());
         }
 
         /// <summary>
         /// Binds only StateName.
         /// </summary>
-        private sealed class CommandFactory20 : CommandFactory<object?>
+        private sealed class StateNameCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -2180,7 +2180,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory20 Instance = new CommandFactory20();
+            internal static readonly StateNameCommandFactory Instance = new StateNameCommandFactory();
         }
 
         /// <summary>
@@ -2189,14 +2189,14 @@ namespace Dapper.AOT
         /// </summary>
         internal static IEnumerable<global::Hangfire.PostgreSql.Entities.SqlJob> Query32(this IDbConnection cnn, String sql, object param, IDbTransaction transaction, bool buffered, int? commandTimeout, CommandType? commandType)
         {
-            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), CommandFactory21.Instance);
+            var command = DapperAotExtensions.Command(cnn, transaction, sql, default(CommandType), commandTimeout.GetValueOrDefault(), StateNamePageCommandFactory.Instance);
             return command.QueryBuffered<global::Hangfire.PostgreSql.Entities.SqlJob>(param, SqlJobRowFactory.Instance);
         }
 
         /// <summary>
         /// Binds StateName with Limit and Offset.
         /// </summary>
-        private sealed class CommandFactory21 : CommandFactory<object?>
+        private sealed class StateNamePageCommandFactory : CommandFactory<object?>
         {
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
@@ -2257,7 +2257,7 @@ namespace Dapper.AOT
             }
             public override bool CanPrepare => true;
 
-            internal static readonly CommandFactory21 Instance = new CommandFactory21();
+            internal static readonly StateNamePageCommandFactory Instance = new StateNamePageCommandFactory();
         }
 
         /// <summary>

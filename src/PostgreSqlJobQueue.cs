@@ -5,8 +5,8 @@ namespace Hangfire.PostgreSql
     internal class PostgreSqlJobQueue
     {
         /// <summary>
-        /// A fetched queue row. FetchedJobRowFactory fills it and CommandFactory15 binds it back as the
-        /// parameter object.
+        /// A fetched queue row. FetchedJobRowFactory fills it and FetchedJobCommandFactory binds it
+        /// back as the parameter object.
         /// </summary>
         internal class FetchedJob
         {
