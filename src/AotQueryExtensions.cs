@@ -1,13 +1,8 @@
 using Dapper;
-using Hangfire.PostgreSql.Entities;
 using System;
-using System.Buffers;
-using System.Buffers.Text;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Diagnostics.CodeAnalysis;
-using System.Threading.Tasks;
 
 namespace Dapper.AOT
 {
