@@ -1063,7 +1063,7 @@ namespace Dapper.AOT
             public override void AddParameters(in UnifiedCommand cmd, object? args)
             {
                 // Id is a string in this shape, unlike the long Id of IdCommandFactory and
-                // IdNameCommandFactory. The two cannot be exchanged.
+                // IdNameCommandFactory, so this shape and theirs cannot be exchanged.
                 var typed = Cast(args, static () => new { Id = default(string), Data = default(string) });
                 var ps = cmd.Parameters;
                 var sql = cmd.CommandText;
